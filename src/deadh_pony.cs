@@ -73,7 +73,7 @@ public class deadh_pony : MonoBehaviour {
             Interface_game.enerfloat = 1f;
             Go.speed = 3.1f;
 
-            Application.LoadLevel(2);
+            Application.LoadLevel(3);
         }
     }
 }
