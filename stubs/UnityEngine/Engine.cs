@@ -25,7 +25,9 @@ namespace UnityEngine
 
 		internal static IEnumerable<Collider> Colliders() => Live().Select(o => o.GetComponent<Collider>()).Where(c => c != null);
 
-		static List<MonoBehaviour> Behaviours(GameObject o) => o.components.OfType<MonoBehaviour>().Where(b => b.enabled && o.activeInHierarchy).ToList();
+		static bool Running(MonoBehaviour b) => b.enabled && b.gameObject.activeInHierarchy;
+
+		static List<MonoBehaviour> Behaviours(GameObject o) => o.components.OfType<MonoBehaviour>().Where(Running).ToList();
 
 		static List<MonoBehaviour> Behaviours() => Live().SelectMany(Behaviours).ToList();
 
@@ -90,7 +92,7 @@ namespace UnityEngine
 					Send(b, "Start");
 				}
 			foreach (MonoBehaviour b in Behaviours())
-				if (b.started && Behaviours(b.gameObject).Contains(b))
+				if (b.started && Running(b))
 					Send(b, "Update");
 			foreach (Animator animator in Live().Select(o => o.GetComponent<Animator>()).Where(a => a != null && a.enabled))
 				animator.Advance();
@@ -110,21 +112,21 @@ namespace UnityEngine
 		// Boxes that start to overlap get OnTriggerEnter, on both sides; those that stop, OnTriggerExit.
 		static void Triggers()
 		{
-			List<Collider> boxes = Colliders().OrderBy(c => c.min.x).ToList();
+			var boxes = Colliders().Select(c => (box: c, min: c.min, max: c.max)).OrderBy(b => b.min.x).ToList();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < boxes.Count; i++)
 			{
-				Vector3 min = boxes[i].min, max = boxes[i].max;
+				(Collider a, Vector3 min, Vector3 max) = boxes[i];
 				for (int j = i + 1; j < boxes.Count && boxes[j].min.x <= max.x; j++)
 				{
-					Vector3 min2 = boxes[j].min, max2 = boxes[j].max;
+					(Collider b, Vector3 min2, Vector3 max2) = boxes[j];
 					if (min2.y <= max.y && min.y <= max2.y && min2.z <= max.z && min.z <= max2.z)
-						now.Add(boxes[i].id < boxes[j].id ? (boxes[i], boxes[j]) : (boxes[j], boxes[i]));
+						now.Add(a.id < b.id ? (a, b) : (b, a));
 				}
 			}
 			foreach ((Collider a, Collider b) in now.Where(p => !touching.Contains(p)).ToList())
 				Meet("OnTriggerEnter", a, b);
-			HashSet<Collider> live = new HashSet<Collider>(boxes);
+			HashSet<Collider> live = new HashSet<Collider>(boxes.Select(b => b.box));
 			foreach ((Collider a, Collider b) in touching.Where(p => !now.Contains(p) && live.Contains(p.Item1) && live.Contains(p.Item2)).ToList())
 				Meet("OnTriggerExit", a, b);
 			touching = now;

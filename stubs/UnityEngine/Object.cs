@@ -114,7 +114,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			return Engine.scene.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+			return Engine.Live().FirstOrDefault(o => o.name == name);
 		}
 
 		internal GameObject Copy(Transform parent, Dictionary<Object, Object> copies)
