@@ -123,8 +123,9 @@ public class jobs {
 	[Fact]
 	public void death_spins_stops_the_run_saves_the_score_and_loads_game_over () {
 		no_gold();
-		Transform pony = stopped_run();
-		find("Main Camera").GetComponent<Go>().enabled = true;
+		load(1);
+		frames(1);
+		Transform pony = find("pony").transform;
 		Interface_game.score = 3;
 		Interface_game.enerfloat = 0.5f;
 		Go.speed = 9;
