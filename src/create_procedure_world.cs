@@ -34,7 +34,7 @@ public class create_procedure_world : MonoBehaviour
 		// Builds one block per frame until the build position is at least 20 units ahead of this
 		// object's x, so the world keeps extending as it moves.
 		if (createpos < transform.position.x+20){
-			halfcube = (int)Random.Range(0f,4.99f);
+			halfcube = (int)Random.Range(0f,3.99f);
 			//Типа разбираем число которое получили
 			//В зависимости от него выбираем шаг
 			if (halfcube == 0){

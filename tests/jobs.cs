@@ -70,7 +70,7 @@ public class jobs {
 
 	[Fact]
 	public void procedural_world_builds_ahead_of_the_camera_and_blocks_switch_their_children_on () {
-		load(2);
+		load(2, 5);
 		find("grozovaia_tucha").SetActive(false);
 		frames(1);
 		GameObject first = all("block_").Single();
@@ -85,6 +85,12 @@ public class jobs {
 		Assert.True(all("block_").Count > built);
 		Assert.Contains(all("block_"), b => b.transform.position.x > x + 10);
 		Assert.DoesNotContain(all("block_"), b => b.transform.position.x > x + 20 + 17.5f);
+		// Neighbouring blocks are one pit apart: every roll builds a block.
+		var row = all("block_").Select(b => b.transform).OrderBy(b => b.position.x).ToList();
+		for (int i = 1; i < row.Count; i++) {
+			float pit = row[i].position.x - row[i - 1].position.x - (row[i].GetComponent<Collider>().size.x + row[i - 1].GetComponent<Collider>().size.x) / 2;
+			Assert.Contains(new[] {2.3f, 4f, 7.5f}, y => System.Math.Abs(y - pit) < 0.01f);
+		}
 	}
 
 	[Fact]
