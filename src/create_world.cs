@@ -38,8 +38,9 @@ public class create_world : MonoBehaviour {
     // Use this for initialization
     void Start () {
 
-        // Each pass moves spawn forward by the block offset c, instantiates the block, then moves
-        // again by c plus a gap, so blocks never overlap as long as c is half the block's width.
+        // Each pass moves spawn forward by the block offset otstup, instantiates the block, then
+        // moves again by otstup plus a gap, so blocks never overlap as long as otstup is half the
+        // block's width.
         for (int x = 0; x < 100; x++)
         {
             // Difficulty is picked from the current spawn x before the block is chosen, so a block
@@ -47,36 +48,36 @@ public class create_world : MonoBehaviour {
             changeRandom();
             
 
-			float c = 0;
+			float otstup = 0;
 
 			// Casting truncates, so with 3.99 all four sizes 0..3 are possible; lowering
 			// random_big_cube below 3 later removes the largest block, e.g. 3.1 gives size 3 only
 			// when the roll is in [3, 3.1).
-			int recor = (int)Random.Range (0f, random_big_cube);
+			int razmer = (int)Random.Range (0f, random_big_cube);
 
-			if (recor == 0) {
+			if (razmer == 0) {
 				createcube = little_cube;
 				viborCubov ();
-				c = 1.5f;
+				otstup = 1.5f;
 			}
-			if (recor == 1) {
+			if (razmer == 1) {
 				createcube = mid_cube;
 				viborCubov ();
-				c = 3f;
+				otstup = 3f;
 			}
-			if (recor == 2) {
+			if (razmer == 2) {
 				createcube = big_cube;
 				viborCubov ();
-				c = 7.5f;
+				otstup = 7.5f;
 			}
-			if (recor == 3) {
+			if (razmer == 3) {
 				createcube = big_vary_cube;
 				viborCubov ();
-				c = 17.5f;
+				otstup = 17.5f;
 			}
-			// c is half the chosen block's length; translating before instantiating centres the
-			// block on spawn.
-			spawn.Translate (c, 0, 0);
+			// otstup is half the chosen block's length; translating before instantiating centres
+			// the block on spawn.
+			spawn.Translate (otstup, 0, 0);
 			cube = Instantiate (createcube, spawn.position, Quaternion.identity)as Transform;
             
             
@@ -95,18 +96,18 @@ public class create_world : MonoBehaviour {
 
             if (a == 1)
             {
-                c = c + small_yama;
+                otstup = otstup + small_yama;
             }
             if (a == 2)
             {
-                c = c + big_yama;
+                otstup = otstup + big_yama;
             }
             if (a == 3)
             {
-                c = c + vary_bid_yama;
+                otstup = otstup + vary_bid_yama;
             }
 
-            spawn.Translate(c, 0, 0);
+            spawn.Translate(otstup, 0, 0);
 
             // Removes the pickup and coin markers from the placed block after use.
             cleanSpawn();
