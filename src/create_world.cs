@@ -325,11 +325,11 @@ public class create_world : MonoBehaviour {
             // Yields 1 or 2 with equal odds, choosing between the two dog points.
             if ((int)Random.Range(1f, 2.99f) == 1)
             {
-                Transform sobakaxz = Instantiate(sobaka, cube.GetChild(0).GetChild(0).FindChild("Spawn_sobaki1").position, cube.GetChild(0).GetChild(0).FindChild("Spawn_sobaki1").rotation) as Transform;
+                Instantiate(sobaka, cube.GetChild(0).GetChild(0).FindChild("Spawn_sobaki1").position, cube.GetChild(0).GetChild(0).FindChild("Spawn_sobaki1").rotation);
             }
             else
             {
-                Transform sobakaxz2 = Instantiate(sobaka, cube.GetChild(0).GetChild(0).FindChild("Spawn_sobaki2").position, cube.GetChild(0).GetChild(0).FindChild("Spawn_sobaki2").rotation) as Transform;
+                Instantiate(sobaka, cube.GetChild(0).GetChild(0).FindChild("Spawn_sobaki2").position, cube.GetChild(0).GetChild(0).FindChild("Spawn_sobaki2").rotation);
             }
         }   
 
@@ -370,15 +370,15 @@ public class create_world : MonoBehaviour {
            int a = (int)Random.Range(1f, 3.99f);
            if (a == 1)
            {
-               Transform stenaa = Instantiate(stena, cube.GetChild(0).GetChild(0).FindChild("spawn_stena1").position, cube.GetChild(0).GetChild(0).FindChild("spawn_stena1").rotation) as Transform;
+               Instantiate(stena, cube.GetChild(0).GetChild(0).FindChild("spawn_stena1").position, cube.GetChild(0).GetChild(0).FindChild("spawn_stena1").rotation);
            }
            else if (a == 2)
            {
-               Transform stenaa = Instantiate(stena, cube.GetChild(0).GetChild(0).FindChild("spawn_stena2").position, cube.GetChild(0).GetChild(0).FindChild("spawn_stena2").rotation) as Transform;
+               Instantiate(stena, cube.GetChild(0).GetChild(0).FindChild("spawn_stena2").position, cube.GetChild(0).GetChild(0).FindChild("spawn_stena2").rotation);
            }
            else if (a == 3)
            {
-               Transform stenaa = Instantiate(stena, cube.GetChild(0).GetChild(0).FindChild("spawn_stena3").position, cube.GetChild(0).GetChild(0).FindChild("spawn_stena3").rotation) as Transform;
+               Instantiate(stena, cube.GetChild(0).GetChild(0).FindChild("spawn_stena3").position, cube.GetChild(0).GetChild(0).FindChild("spawn_stena3").rotation);
            }
            
        }

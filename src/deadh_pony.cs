@@ -67,9 +67,7 @@ public class deadh_pony : MonoBehaviour {
             tim = 1000;
             // Adds this run's score to the saved gold total, then resets shared static state for
             // the next run.
-            int c = PlayerPrefs.GetInt("score");
-            int a = c + Interface_game.score;
-            PlayerPrefs.SetInt("score", a);
+            PlayerPrefs.SetInt("score", PlayerPrefs.GetInt("score") + Interface_game.score);
             Interface_game.enerfloat = 1f;
             Go.speed = 3.1f;
 

@@ -72,8 +72,7 @@ public class menu1 : MonoBehaviour {
 
             // The scene loads once the start animation reaches its "go" state, so the button's
             // animation must end there.
-            AnimatorStateInfo xz = anim_start.GetCurrentAnimatorStateInfo(0);
-                if (xz.IsName("go"))
+                if (anim_start.GetCurrentAnimatorStateInfo(0).IsName("go"))
                 {
                     Loading = true;
                     Application.LoadLevel(1);
