@@ -5,13 +5,11 @@ public class create_procedure_world : MonoBehaviour
 	// Инициализация переменных
 	public Transform[] cubs;
 	private Transform inscub;
+	// Each size is half the step taken around a block, e.g. 1.5 gives 3 units between the previous
+	// end and the next start, plus a pit.
 	private float one = 1.5f;
 	private float two = 3f;
 	private float tree = 7.5f;
-	/// <summary>
-	/// Each size is half the step taken around a block, e.g. 1.5 gives 3 units between the previous
-	/// end and the next start, plus a pit.
-	/// </summary>
 	private float four = 17.5f;
 	private float small_yama = 2.3f;
 	private float big_yama = 4f;

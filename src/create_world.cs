@@ -51,8 +51,8 @@ public class create_world : MonoBehaviour {
 			float otstup = 0;
 
 			// Casting truncates, so with 3.99 all four sizes 0..3 are possible; lowering
-			// random_big_cube below 3 later removes the largest block, e.g. 3.1 gives size 3 only
-			// when the roll is in [3, 3.1).
+			// random_big_cube toward 3 later makes the largest block rare, e.g. 3.1 gives size 3
+			// only when the roll is in [3, 3.1).
 			int razmer = (int)Random.Range (0f, random_big_cube);
 
 			if (razmer == 0) {
